@@ -1,0 +1,48 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
+using Solranor.Infrastructure.Implementations.Extensions;
+using Solranor.Infrastructure.Logging;
+
+namespace Solranor.Infrastructure.Implementations.Logging
+{
+    public class BaseLoggerEventLog : BaseLogger
+    {
+        private const string EventSourceName = "Solranor log";
+
+        public BaseLoggerEventLog()
+        {
+            // Trace.Listeners is process-wide, so checking by name keeps repeated constructions
+            // from registering duplicate event log listeners.
+            if (!Trace.Listeners.Contains(EventSourceName))
+            {
+                var listener = new EventLogTraceListener(EventSourceName) { Name = EventSourceName };
+                Trace.Listeners.Add(listener);
+            }
+        }
+
+        protected override void Write(BaseCategory category, TraceEventType severity, String message, Exception ex)
+        {
+            // Writes to every registered listener, not only the event log one added in the
+            // constructor.
+            foreach (TraceListener spf in Trace.Listeners)
+            {
+                try
+                {
+                    // Listeners that report no thread safety are locked so that concurrent writes
+                    // do not interleave.
+                    if (!spf.IsThreadSafe) { Monitor.Enter(spf); }
+                    spf.TraceData(new TraceEventCache(), EventSourceName, severity, 1, ex != null ? String.Format("Category: {0}\nMessage: {1}\nException: {2}\n", category.InternalName, message, ex) : String.Format("Category: {0}\nMessage: {1}\n", category.InternalName, message));
+                    // Flushing after each entry pushes the message out at once, without waiting
+                    // for a later flush.
+                    spf.Flush();
+
+                }
+                finally
+                {
+                    if (!spf.IsThreadSafe) { Monitor.Exit(spf); }
+                }
+            }
+        }
+    }
+}
