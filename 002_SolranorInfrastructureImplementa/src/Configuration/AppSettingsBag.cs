@@ -23,9 +23,7 @@ namespace Solranor.Infrastructure.Implementations.Configuration
             if (string.IsNullOrEmpty(key))
                 return null;
 
-            // A key with no matching entry makes the indexer return null, so this line throws
-            // instead of returning null.
-            var connectionString = ConfigurationManager.ConnectionStrings[key].ConnectionString;
+            var connectionString = ConfigurationManager.ConnectionStrings[key]?.ConnectionString;
             return connectionString;
         }
 
@@ -35,9 +33,11 @@ namespace Solranor.Infrastructure.Implementations.Configuration
             if(string.IsNullOrEmpty(propertyKey) || propertyValue == null)
                 return;
 
-            // This changes the in-memory settings collection only; nothing here saves the
-            // configuration file.
-            ConfigurationManager.AppSettings[propertyKey] = propertyValue; 
+            var configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            configuration.AppSettings.Settings.Remove(propertyKey);
+            configuration.AppSettings.Settings.Add(propertyKey, propertyValue);
+            configuration.Save(ConfigurationSaveMode.Modified);
+            ConfigurationManager.RefreshSection("appSettings");
         }
 
         public bool ContainsPropertyKey(string propertyKey)
