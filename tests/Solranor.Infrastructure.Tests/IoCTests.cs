@@ -5,6 +5,7 @@ using Xunit;
 
 namespace Solranor.Infrastructure.Tests
 {
+    [Collection("Trace listeners")]
     public class IoCTests
     {
         public interface IClock { }
