@@ -9,15 +9,19 @@ namespace Solranor.Infrastructure.Implementations.Logging
     public class BaseLoggerEventLog : BaseLogger
     {
         private const string EventSourceName = "Solranor log";
+        private static readonly object ListenerLock = new object();
 
         public BaseLoggerEventLog()
         {
-            // Trace.Listeners is process-wide, so checking by name keeps repeated constructions
-            // from registering duplicate event log listeners.
-            if (!Trace.Listeners.Contains(EventSourceName))
+            // Trace.Listeners is process-wide, so checking by name under a lock keeps repeated or
+            // concurrent constructions from registering duplicate event log listeners.
+            lock (ListenerLock)
             {
-                var listener = new EventLogTraceListener(EventSourceName) { Name = EventSourceName };
-                Trace.Listeners.Add(listener);
+                if (!Trace.Listeners.Contains(EventSourceName))
+                {
+                    var listener = new EventLogTraceListener(EventSourceName) { Name = EventSourceName };
+                    Trace.Listeners.Add(listener);
+                }
             }
         }
 
