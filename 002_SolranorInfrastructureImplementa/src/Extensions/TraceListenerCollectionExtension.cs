@@ -11,7 +11,7 @@ namespace Solranor.Infrastructure.Implementations.Extensions {
         /// </summary>
         public static bool Contains(this TraceListenerCollection instance, String name)
         {
-            return instance.Contains(spf => spf.Name == name);
+            return instance.Contains(listener => listener.Name == name);
         }
 
         public static bool Contains(this TraceListenerCollection instance, Func<TraceListener, bool> match)

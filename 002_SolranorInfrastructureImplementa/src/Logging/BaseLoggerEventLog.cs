@@ -29,22 +29,22 @@ namespace Solranor.Infrastructure.Implementations.Logging
         {
             // Writes to every registered listener, not only the event log one added in the
             // constructor.
-            foreach (TraceListener spf in Trace.Listeners)
+            foreach (TraceListener listener in Trace.Listeners)
             {
                 try
                 {
                     // Listeners that report no thread safety are locked so that concurrent writes
                     // do not interleave.
-                    if (!spf.IsThreadSafe) { Monitor.Enter(spf); }
-                    spf.TraceData(new TraceEventCache(), EventSourceName, severity, 1, ex != null ? String.Format("Category: {0}\nMessage: {1}\nException: {2}\n", category.InternalName, message, ex) : String.Format("Category: {0}\nMessage: {1}\n", category.InternalName, message));
+                    if (!listener.IsThreadSafe) { Monitor.Enter(listener); }
+                    listener.TraceData(new TraceEventCache(), EventSourceName, severity, 1, ex != null ? String.Format("Category: {0}\nMessage: {1}\nException: {2}\n", category.InternalName, message, ex) : String.Format("Category: {0}\nMessage: {1}\n", category.InternalName, message));
                     // Flushing after each entry pushes the message out at once, without waiting
                     // for a later flush.
-                    spf.Flush();
+                    listener.Flush();
 
                 }
                 finally
                 {
-                    if (!spf.IsThreadSafe) { Monitor.Exit(spf); }
+                    if (!listener.IsThreadSafe) { Monitor.Exit(listener); }
                 }
             }
         }
