@@ -14,8 +14,7 @@ namespace Solranor.Infrastructure.Implementations.Configuration
             if (string.IsNullOrEmpty(propertyKey))
                 return null;
 
-            var result = ConfigurationManager.AppSettings[propertyKey];
-            return result;
+            return ConfigurationManager.AppSettings[propertyKey];
         }
 
         public string GetConnectionString(string key)
@@ -23,8 +22,7 @@ namespace Solranor.Infrastructure.Implementations.Configuration
             if (string.IsNullOrEmpty(key))
                 return null;
 
-            var connectionString = ConfigurationManager.ConnectionStrings[key]?.ConnectionString;
-            return connectionString;
+            return ConfigurationManager.ConnectionStrings[key]?.ConnectionString;
         }
 
         public void SetPropertyValue(string propertyKey, string propertyValue)
